@@ -35,7 +35,7 @@ public class Nextday : MonoBehaviour {
 
             GameObject.Find("Main Camera").GetComponent<gameData>().weekTime++;
             // Refilled every week, so it must drop below 5 before the next advance.
-            GameObject.Find("Main Camera").GetComponent<gameData>().Energy = 10000;
+            GameObject.Find("Main Camera").GetComponent<gameData>().Energy = 100;
 
             // Scores grow before updateClass runs, so it sees this week's values.
             GameObject.Find("Student1").GetComponent<Student>().abilityInfluence();

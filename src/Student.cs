@@ -21,8 +21,7 @@ public class Student : MonoBehaviour {
 	void Update () {
         text_Name = gameObject.GetComponent<Transform>().FindChild("text_Name").gameObject.GetComponent<UILabel>();
         text_Name.text = stu_name;
-        // Integer division truncates before the float store: 70+70+71 gives 70, not 70.33.
-        person_Grade = (Chinese + Math + English) / 3;
+        person_Grade = (Chinese + Math + English) / 3f;
 	}
     public void abilityInfluence() {
         // Weekly gain is trait/30, truncated: a trait of 59 adds 1, below 30 adds nothing.
