@@ -61,7 +61,7 @@ public static class Program
         }
         Engine.Frame();
         var after = Snapshot();
-        foreach (var (path, was) in before.Where(b => !after.ContainsKey(b.Key))) output.AppendLine("destroyed " + path);
+        foreach (var path in before.Keys.Where(path => !after.ContainsKey(path))) output.AppendLine("destroyed " + path);
         foreach (var (path, now) in after)
         {
             before.TryGetValue(path, out var was);

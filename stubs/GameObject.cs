@@ -121,7 +121,8 @@ namespace UnityEngine
         /// <summary>Destroys every object of the scene.</summary>
         public static void Clear()
         {
-            foreach (var obj in objects.ToList()) Remove(obj);
+            foreach (var obj in objects) obj.destroyed = true;
+            objects.Clear();
         }
 
         /// <summary>
