@@ -15,6 +15,7 @@ public class teach : MonoBehaviour
 
     public void addScore()
     {
+        int energy = GameObject.Find("Main Camera").GetComponent<gameData>().Energy;
         if (GameObject.Find("Main Camera").GetComponent<gameData>().Energy > 0)
         {
             if (GameObject.Find("Main Camera").GetComponent<gameData>().Energy >= 10)
@@ -26,7 +27,7 @@ public class teach : MonoBehaviour
                 plusAbility();
             }
         }
-        else
+        if (GameObject.Find("Main Camera").GetComponent<gameData>().Energy == energy)
         {
             GameObject.Find("showInformation").GetComponent<UILabel>().text = "精力不足";
             Invoke("cleanInfo", 1);

@@ -124,6 +124,12 @@ public class GameTests
         Run("wait 1");
         Assert.Equal("", Text("showInformation"));
 
+        Data.Energy = 5;
+        Run("UI Root/stu_Information/Grade/Chinese/teach addScore");
+        Assert.Equal(chinese + 1, Student(3).Chinese);
+        Assert.Equal("精力不足", Text("showInformation"));
+        Run("wait 1");
+
         Data.Energy = 0;
         Run("UI Root/stu_Information/Grade/Chinese/teach addScore");
         Assert.Equal(chinese + 1, Student(3).Chinese);
