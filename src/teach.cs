@@ -59,7 +59,7 @@ public class teach : MonoBehaviour
         if (gameObject.GetComponent<Transform>().parent.name == "Chinese")
         {
             string stu_name = GameObject.Find("UI Root").GetComponent<showInformation_stu>().getobjectname();
-            int pls =(int)(GameObject.Find("Teacher").GetComponent<Teacher>().Chinese / 10);
+            int pls = GameObject.Find("Teacher").GetComponent<Teacher>().Chinese / 10;
             GameObject.Find(stu_name).GetComponent<Student>().Chinese = GameObject.Find(stu_name).GetComponent<Student>().Chinese + pls;
             Influence();
 
@@ -67,7 +67,7 @@ public class teach : MonoBehaviour
         if (gameObject.GetComponent<Transform>().parent.name == "Math")
         {
             string stu_name = GameObject.Find("UI Root").GetComponent<showInformation_stu>().getobjectname();
-            int pls =(int) (GameObject.Find("Teacher").GetComponent<Teacher>().Math / 10);
+            int pls = GameObject.Find("Teacher").GetComponent<Teacher>().Math / 10;
             GameObject.Find(stu_name).GetComponent<Student>().Math = GameObject.Find(stu_name).GetComponent<Student>().Math + pls;
             Influence();
 
@@ -77,7 +77,7 @@ public class teach : MonoBehaviour
         if (gameObject.GetComponent<Transform>().parent.name == "English")
         {
             string stu_name = GameObject.Find("UI Root").GetComponent<showInformation_stu>().getobjectname();
-            int pls = (int)(GameObject.Find("Teacher").GetComponent<Teacher>().English / 10);
+            int pls = GameObject.Find("Teacher").GetComponent<Teacher>().English / 10;
             GameObject.Find(stu_name).GetComponent<Student>().English = GameObject.Find(stu_name).GetComponent<Student>().English + pls;
             Influence();
 
