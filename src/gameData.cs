@@ -29,7 +29,7 @@ public class gameData : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        getGradeStudets();
+        getGradeStudents();
         setUI();
 	}
 
@@ -67,14 +67,14 @@ public class gameData : MonoBehaviour {
         GameObject.Find("avg (5)").GetComponent<UILabel>().text = GameObject.Find("Student5").GetComponent<Student>().person_Grade.ToString("#0.0");
         GameObject.Find("avg (6)").GetComponent<UILabel>().text = GameObject.Find("Student6").GetComponent<Student>().person_Grade.ToString("#0.0");
     }
-    void getGradeStudets() {
-        float people_avg = GameObject.Find("Student1").GetComponent<Student>().person_Grade +
+    void getGradeStudents() {
+        float grade_sum = GameObject.Find("Student1").GetComponent<Student>().person_Grade +
                             GameObject.Find("Student2").GetComponent<Student>().person_Grade +
                             GameObject.Find("Student3").GetComponent<Student>().person_Grade +
                             GameObject.Find("Student4").GetComponent<Student>().person_Grade +
                             GameObject.Find("Student5").GetComponent<Student>().person_Grade +
                             GameObject.Find("Student6").GetComponent<Student>().person_Grade;
-        Average = people_avg / 6;
+        Average = grade_sum / 6;
     }
 
     public void AddEnergy()
